@@ -71,6 +71,7 @@ namespace ConsoleAppStock
             if (idSeleccionado < 1 || idSeleccionado > insumosPredefinidos.Count)
             {
                 Console.WriteLine("ID inválido.");
+                Console.ReadLine();
                 return;
             }
 

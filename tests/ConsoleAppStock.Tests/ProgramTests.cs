@@ -48,6 +48,16 @@ namespace ConsoleAppStock.Tests
         }
 
         [Fact]
+        public void RegistrarInsumo_IdInvalidoEsperaEnter()
+        {
+            // The 3 after the bad ID is the Enter that keeps "ID inválido." on screen, not option 3.
+            string salida = Ejecutar("1\n9\n3\n4\n");
+
+            Assert.Contains("Seleccione el ID del insumo: ID inválido.", salida);
+            Assert.DoesNotContain("--- STOCK DE INSUMOS ---", salida);
+        }
+
+        [Fact]
         public void EnsamblarMaterial_DescuentaStockYListaLosInsumosUsados()
         {
             string salida = Ejecutar(Aluminio + VidrioVerde + "2\n2\n2\n1\n4\n2\n3\n\n3\n\n4\n");
