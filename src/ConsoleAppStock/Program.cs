@@ -63,9 +63,9 @@ namespace ConsoleAppStock
                 Console.WriteLine($"{i + 1}. {insumosPredefinidos[i]}");
 
             Console.Write("Seleccione el ID del insumo: ");
-            // int.Parse throws on empty or non-numeric input, and nothing here catches it; the
-            // same applies to every numeric prompt below.
-            int idSeleccionado = int.Parse(Console.ReadLine());
+            // LeerEntero asks again on empty or non-numeric input, as does every numeric prompt
+            // below.
+            int idSeleccionado = LeerEntero();
 
             // The menu shows numbers from 1, so 1 maps to index 0.
             if (idSeleccionado < 1 || idSeleccionado > insumosPredefinidos.Count)
@@ -84,11 +84,11 @@ namespace ConsoleAppStock
             };
 
             Console.Write("Cantidad en stock: ");
-            insumo.Cantidad = int.Parse(Console.ReadLine());
+            insumo.Cantidad = LeerEntero();
             Console.Write("Stock mínimo: ");
-            insumo.StockMinimo = int.Parse(Console.ReadLine());
+            insumo.StockMinimo = LeerEntero();
             Console.Write("ID de grupo (número): ");
-            insumo.IdGrupo = int.Parse(Console.ReadLine());
+            insumo.IdGrupo = LeerEntero();
 
             Console.WriteLine("\n--- Datos del proveedor ---");
             Proveedor proveedor = new Proveedor();
@@ -102,8 +102,7 @@ namespace ConsoleAppStock
             Console.Write("Domicilio: ");
             proveedor.Domicilio = Console.ReadLine();
 
-            // Both lists are added to only after every input is read, so a parse failure midway
-            // leaves neither list changed.
+            // Both lists are added to only after every input is read.
             proveedores.Add(proveedor);
             insumos.Add(insumo);
 
@@ -119,7 +118,7 @@ namespace ConsoleAppStock
                 Console.WriteLine($"{i + 1}. {materialesPredefinidos[i]}");
 
             Console.Write("Seleccione el ID del material a ensamblar: ");
-            int idSeleccionado = int.Parse(Console.ReadLine());
+            int idSeleccionado = LeerEntero();
 
             if (idSeleccionado < 1 || idSeleccionado > materialesPredefinidos.Count)
             {
@@ -152,16 +151,22 @@ namespace ConsoleAppStock
                 Console.WriteLine($"ID: {ins.IdInsumo} - {ins.Nombre} (Stock: {ins.Cantidad})");
 
             Console.Write("\n¿Cuántos insumos va a usar?: ");
-            int cantidad = int.Parse(Console.ReadLine());
+            int cantidad = LeerEntero();
+
+            // With zero or a negative count no part would be used, so no product is recorded.
+            if (cantidad < 1)
+            {
+                Console.WriteLine("Cantidad inválida.");
+                Console.ReadLine();
+                return;
+            }
 
             List<Insumo> usados = new List<Insumo>();
 
-            // With zero or a negative count the loop never runs, and a product with no parts is
-            // still recorded.
             for (int i = 0; i < cantidad; i++)
             {
                 Console.Write("ID del insumo a usar: ");
-                int idIns = int.Parse(Console.ReadLine());
+                int idIns = LeerEntero();
                 var insSel = insumos.FirstOrDefault(x => x.IdInsumo == idIns);
 
                 if (insSel == null)
@@ -175,12 +180,11 @@ namespace ConsoleAppStock
                 }
 
                 Console.Write($"Cantidad a usar de {insSel.Nombre}: ");
-                int cant = int.Parse(Console.ReadLine());
+                int cant = LeerEntero();
 
-                // A request larger than the stock is refused and the slot retried, so Cantidad
-                // never goes below zero here. A negative amount passes this check and adds to
-                // stock.
-                if (insSel.Cantidad >= cant)
+                // A negative request, or one larger than the stock, is refused and the slot
+                // retried, so Cantidad never goes below zero or grows here.
+                if (cant >= 0 && insSel.Cantidad >= cant)
                 {
                     // Stock is deducted at once, before the loop finishes, so a later pick of the
                     // same part sees the reduced amount. Picking one part twice records two
@@ -235,6 +239,14 @@ namespace ConsoleAppStock
 
             Console.WriteLine("\nPresione Enter para continuar...");
             Console.ReadLine();
+        }
+
+        static int LeerEntero()
+        {
+            int numero;
+            while (!int.TryParse(Console.ReadLine(), out numero))
+                Console.Write("Valor inválido, ingrese un número: ");
+            return numero;
         }
     }
 }

@@ -41,8 +41,10 @@ namespace ConsoleAppStock.Tests
         [Fact]
         public void RegistrarInsumo_LoMuestraConSuStockYMinimo()
         {
-            string salida = Ejecutar(Aluminio + "3\n\n4\n");
+            // The stock is first typed as "x", which is refused and asked again.
+            string salida = Ejecutar("1\n1\nx\n10\n5\n1\nProv\nRS\nDom\n\n3\n\n4\n");
 
+            Assert.Contains("Cantidad en stock: Valor inválido, ingrese un número: Stock mínimo: ", salida);
             Assert.Contains("Insumo registrado correctamente.", salida);
             Assert.Contains("Insumo: Aluminio fundido, Stock: 10, Mínimo: 5", salida);
         }
